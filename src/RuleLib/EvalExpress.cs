@@ -11,7 +11,7 @@ namespace MelveTec.RuleLib
     /// <summary>
     /// 执行表达式的类
     /// </summary>
-    public class EvalExpress
+    public class EvalExpress : IEvalExpress
     {
         IDataBaseHandler m_handler;
 
@@ -187,6 +187,18 @@ namespace MelveTec.RuleLib
             }
         }
 
+
+        /// <summary>
+        /// 编译代码，成功返回空字符串，否则返回错误信息
+        /// </summary>
+        /// <param name="code"></param>
+        /// <returns></returns>
+        public string Compile(string code)
+        {
+            if (CompileCSharpCode(code) == null)
+                return m_ErrorMessage;
+            return "";
+        }
 
         /// <summary>
         /// 获取异常的全部内容

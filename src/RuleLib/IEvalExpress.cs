@@ -1,8 +1,4 @@
 using System;
-using System.Data.OracleClient;
-using OError = MelveTec.DBBase.OracleDBHelper;
-using OCom = MelveTec.DBBase.CommonOracleHelper;
-using MelveTec.DBBase;
 using System.Runtime.InteropServices;
 
 namespace MelveTec.RuleLib
