@@ -1,3 +1,6 @@
+using System;
+using System.IO;
+using System.Reflection;
 using RaltetecEbp.QuickDataBase.Adapter;
 using Xunit;
 
@@ -55,6 +58,21 @@ namespace MelveTec.RuleLib.Tests
             Assert.Null(eval.CompileCSharpCode("//DllImport: NoSuch.dll\n" + RuleCode));
             Assert.True(eval.HaveError);
             Assert.Contains("NOSUCH.DLL", eval.ErrorMessage);
+        }
+
+        [Fact]
+        public void Eval_RunsARuleThatImportsAnAssemblyBesideTheProgram()
+        {
+            EvalExpress eval = new EvalExpress(m_Handler);
+            byte[] helper = eval.CompileCSharpCode("public static class Helper { public static int Triple(string s) { return int.Parse(s) * 3; } }");
+            string helperName = Assembly.Load(helper).GetName().Name;
+            File.WriteAllBytes(Path.Combine(AppContext.BaseDirectory, helperName + ".dll"), helper);
+            int id = AddRule("//DllImport: " + helperName.ToLowerInvariant() + ".DLL\n"
+                + "public class Rule { public static object Main(MelveTec.RuleLib.NameValuePair para) { return Helper.Triple(para[\"ID0\"]); } }", 0);
+
+            Assert.Equal(21, eval.Eval(Para("ID0", "7"), id));
+            Assert.Equal(30, new EvalExpress(m_Handler).Eval(Para("ID0", "10"), id));
+            Assert.False(eval.HaveError);
         }
 
         [Fact]

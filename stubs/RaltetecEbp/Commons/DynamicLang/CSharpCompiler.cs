@@ -19,7 +19,7 @@ namespace RaltetecEbp.Commons.DynamicLang
         /// 编译C#代码，引用框架与程序已加载的程序集，以及references中的程序集
         /// </summary>
         /// <param name="code">C#代码</param>
-        /// <param name="references">程序集路径，或不分大小写的程序集文件名</param>
+        /// <param name="references">程序集路径，或不分大小写的程序集文件名（已加载的或程序目录中的）</param>
         /// <returns>编译生成的程序集字节</returns>
         public static byte[] Compile(string code, string[] references)
         {
@@ -39,7 +39,14 @@ namespace RaltetecEbp.Commons.DynamicLang
                 if (File.Exists(reference))
                     assemblies[Path.GetFileName(reference)] = reference;
                 else if (!assemblies.ContainsKey(reference))
-                    throw new FileNotFoundException("未找到引用的程序集: " + reference, reference);
+                {
+                    // 程序目录中的程序集文件，不分大小写
+                    string local = Directory.GetFiles(AppContext.BaseDirectory)
+                        .FirstOrDefault(file => String.Equals(Path.GetFileName(file), reference, StringComparison.OrdinalIgnoreCase));
+                    if (local == null)
+                        throw new FileNotFoundException("未找到引用的程序集: " + reference, reference);
+                    assemblies[Path.GetFileName(local)] = local;
+                }
             }
 
             CSharpCompilation compilation = CSharpCompilation.Create(

@@ -22,6 +22,12 @@ namespace RaltetecEbp.Commons.DynamicLang
         public RemoteInvoke(byte[] assembly)
         {
             m_Context = new AssemblyLoadContext(null, true);
+            // 规则引用的程序集不在框架与程序依赖中时，按程序集名在程序目录中查找
+            m_Context.Resolving += (context, name) =>
+            {
+                string path = Path.Combine(AppContext.BaseDirectory, name.Name + ".dll");
+                return File.Exists(path) ? context.LoadFromAssemblyPath(path) : null;
+            };
             using (MemoryStream stream = new MemoryStream(assembly))
             {
                 m_Assembly = m_Context.LoadFromStream(stream);
