@@ -5,6 +5,8 @@ using System.Collections;
 using System.Xml.XPath;
 using RaltetecEbp.QuickDataBase;
 using System.Data;
+using System.Text.RegularExpressions;
+using RaltetecEbp.QuickDataBase.Adapter;
 
 namespace MelveTec.RuleLib
 {
@@ -18,6 +20,8 @@ namespace MelveTec.RuleLib
         public const string GetTblFloatValFunName = "GetTblFloatValue";
 
         IDataBaseHandler m_handler;
+
+        Hashtable m_ParamValueList;
        public DynamicExpress(IDataBaseHandler handler)
        {
            m_handler = handler;
@@ -34,14 +38,16 @@ namespace MelveTec.RuleLib
            if (String.IsNullOrEmpty(strExpress))
                return strExpress;
            
-  
-           strExpress = ReplaceVariable(strExpress, ParamValueList);
+           //SQL中的参数以SQL参数传入，其余的参数最后替换为具体值
+           m_ParamValueList = ParamValueList;
 
            strExpress = EvaluateGetValue(strExpress, GetTblValFunName);
 
            strExpress = EvaluateGetValue(strExpress, GetTblFloatValFunName);
 
            strExpress = EvaluatePureSQLVal(strExpress);
+
+           strExpress = ReplaceVariable(strExpress, ParamValueList);
 
            return strExpress;
        }
@@ -97,7 +103,8 @@ namespace MelveTec.RuleLib
            string strTmp = strExpress.ToUpper().Trim();
            if (strTmp.StartsWith("SELECT"))
            {
-               DataSet ds = m_handler.ExecuteQuery(strExpress);
+               ParameterizedSQL ps = AdaptSQLParams(strExpress);
+               DataSet ds = m_handler.ExecuteQuery(ps.SQL, ps.Parameters);
                if (ds != null && ds.Tables[0] != null)
                {
                    return ds.Tables[0].Rows.Count.ToString()+">0";
@@ -183,7 +190,8 @@ namespace MelveTec.RuleLib
             string strSQL = "SELECT " + FieldName + " FROM " + tblNme;
             if (!String.IsNullOrEmpty(Where))
                 strSQL += " WHERE " + Where;
-            object val = m_handler.ExecuteScalar(strSQL);
+            ParameterizedSQL ps = AdaptSQLParams(strSQL);
+            object val = m_handler.ExecuteScalar(ps.SQL, ps.Parameters);
             if (val==null|| val==System.DBNull.Value)
             {
                 return String.Empty;
@@ -195,6 +203,25 @@ namespace MelveTec.RuleLib
             }
 
             return strVal;
+        }
+
+        /// <summary>
+        /// 将SQL中的参数（连同两侧的单引号）替换为SQL参数，参数值不拼入SQL
+        /// </summary>
+        /// <param name="strSQL"></param>
+        /// <returns></returns>
+        ParameterizedSQL AdaptSQLParams(string strSQL)
+        {
+            ArrayList values = new ArrayList();
+            strSQL = Regex.Replace(strSQL, @"'(\$(?:CaseNo|ID0|UserID))'|\$(?:CaseNo|ID0|UserID)", match =>
+            {
+                string strName = match.Groups[1].Success ? match.Groups[1].Value : match.Value;
+                if (!m_ParamValueList.ContainsKey(strName))
+                    return match.Value;
+                values.Add(Convert.ToString(m_ParamValueList[strName]));
+                return "?";
+            });
+            return m_handler.DbAdapter.AdaptSQLAnonymousParams(strSQL, values.ToArray());
         }
 
 

@@ -48,6 +48,21 @@ namespace MelveTec.RuleLib.Tests
         }
 
         [Fact]
+        public void Eval_BindsTheParametersInTheSQLOfALookUpAndABareSelect()
+        {
+            int lookUp = AddRule("GetTblFloatValue(\"金额\",\"订单\",\"客户 = '$UserID'\") > 10", 2);
+            int select = AddRule("select 编号 from 订单 where 客户 = '$UserID'", 2);
+            EvalExpress eval = new EvalExpress(m_Handler);
+
+            Assert.Equal(true, eval.Eval(Para("UserID", "李四"), lookUp));
+            Assert.Equal(true, eval.Eval(Para("UserID", "李四"), select));
+            // 含引号的参数值作为SQL参数传入，不改变SQL
+            Assert.Equal(false, eval.Eval(Para("UserID", "O'Neil"), lookUp));
+            Assert.Equal(false, eval.Eval(Para("UserID", "O'Neil"), select));
+            Assert.False(eval.HaveError);
+        }
+
+        [Fact]
         public void Eval_UnbalancedBracketReportsTheError()
         {
             int id = AddRule("GetTblValue(\"客户\",\"订单\",\"编号=1\" = 'x'", 2);
