@@ -74,7 +74,7 @@ namespace MelveTec.RuleLib
 
             FLOWRULE enBuf=dao.GetOne();
             if (enBuf == null)
-                enBuf = new FLOWRULE();
+                return false;
             enBuf.CanShuLieBiao=CurRule.Parameters;
             enBuf.GuiZeBiaoDaShi=CurRule.Content;
 
@@ -97,7 +97,7 @@ namespace MelveTec.RuleLib
         /// <returns></returns>
         public FlowRuleStru GetRule(int RuleID)
         {
-            string sql="select 规则ID,规则名称,规则表达式,描述信息,参数列表 from FLOWRULE where 规则ID ="+RuleID;
+            string sql="select 规则ID,规则名称,规则表达式,描述信息,参数列表,ISCOMPILE from FLOWRULE where 规则ID ="+RuleID;
 
             DataSet ds=m_handler.ExecuteQuery(sql);
 
@@ -114,6 +114,8 @@ namespace MelveTec.RuleLib
                 oneRule.Describe = DR["描述信息"].ToString();
 
                 oneRule.Parameters = DR["参数列表"].ToString();
+                //已编译的规则仍按C#代码返回，修改后重新编译
+                oneRule.RuleType = DR["ISCOMPILE"].ToString() == "2" ? 2 : 0;
 
                 return oneRule;
             }
@@ -126,7 +128,7 @@ namespace MelveTec.RuleLib
         /// <returns></returns>
         public FlowRuleList GetAllRule()
         {
-            string sql = "select 规则ID,规则名称,规则表达式,描述信息,参数列表 from FLOWRULE ";
+            string sql = "select 规则ID,规则名称,规则表达式,描述信息,参数列表,ISCOMPILE from FLOWRULE ";
 
             DataSet ds =m_handler.ExecuteQuery(sql);
 
@@ -144,6 +146,7 @@ namespace MelveTec.RuleLib
                     oneRule.Describe =DR["描述信息"].ToString();
                    
                     oneRule.Parameters = DR["参数列表"].ToString();
+                    oneRule.RuleType = DR["ISCOMPILE"].ToString() == "2" ? 2 : 0;
                     rList.Add(oneRule);
                 }
             }

@@ -41,7 +41,7 @@ namespace MelveTec.RuleLib
         #endregion
 
         /// <summary>
-        /// 规则类型，存入ISCOMPILE："0" C#代码，"1" 已编译，"2" 表达式
+        /// 规则类型，存入ISCOMPILE："0" C#代码，"1" 已编译，"2" 表达式；读取时已编译的规则为0
         /// </summary>
         public int RuleType { get; set; }
     }

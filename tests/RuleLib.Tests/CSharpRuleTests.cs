@@ -42,6 +42,12 @@ namespace MelveTec.RuleLib.Tests
 
             Assert.Equal(30, eval.Eval(Para("ID0", "3"), id));
             Assert.False(eval.HaveError);
+
+            // 经GetRule与UpdateRule修改代码后重新编译
+            FlowRuleStru rule = m_Ctrl.GetRule(id);
+            rule.Content = RuleCode.Replace("* 10", "* 100");
+            Assert.True(m_Ctrl.UpdateRule(rule));
+            Assert.Equal(300, eval.Eval(Para("ID0", "3"), id));
         }
 
         [Fact]

@@ -35,6 +35,7 @@ namespace MelveTec.RuleLib.Tests
             Assert.Equal("$ID0 > 100", rule.Content);
             Assert.Equal("金额审批", rule.Describe);
             Assert.Equal("ID0", rule.Parameters);
+            Assert.Equal(2, rule.RuleType);
             Assert.Null(m_Ctrl.GetRule(id + 1));
         }
 
@@ -49,6 +50,7 @@ namespace MelveTec.RuleLib.Tests
 
             Assert.Equal(2, list.Count);
             Assert.Equal("b", list[1].Name);
+            Assert.Equal(2, list[1].RuleType);
             string names = "";
             foreach (FlowRuleStru rule in list)
                 names += rule.Name;
