@@ -55,6 +55,8 @@ namespace MelveTec.RuleLib
         /// <returns></returns>
         public object Eval(NameValuePair paraNameValuelst, int ruleID)
         {
+            m_HaveError = false;
+            m_ErrorMessage = null;
             try
             {
                 FLOWRULE oneRule = new FLOWRULE();
@@ -172,6 +174,8 @@ namespace MelveTec.RuleLib
         /// <returns></returns>
         public byte[] CompileCSharpCode(string code)
         {
+            m_HaveError = false;
+            m_ErrorMessage = null;
             try
             {
                return DynamicCSharpRule.CompilerCSharpCode(code);

@@ -1267,7 +1267,7 @@ namespace MelveTec.RuleLib{
 				UpdateStr = UpdateStr + " where \"规则ID\" = :pPKGuiZeID";
 				// The key condition binds the current m_GuiZeID, which must still hold the row's
 				// loaded key.
-				myCommand.Parameters.AddWithValue(":pPKGuiZeID",m_GuiZeID);
+				myCommand.Parameters.AddWithValue("pPKGuiZeID",m_GuiZeID);
 				myCommand.CommandText = UpdateStr;
 				return BaseDataHelper.ExecuteNonQueryOfOra(myCommand,ConnectionString,OraTra);
 			}

@@ -24,7 +24,7 @@ namespace MelveTec.RuleLib
             get 
             {
                 if (index < 0 || index >= Count)
-                    throw new ArgumentOutOfRangeException("index", Resource.OutOfRange+"[0,"+Count+"]");
+                    throw new ArgumentOutOfRangeException("index", Resource.OutOfRange+"[0,"+Count+")");
                 return (FlowRuleStru)m_list[index]; 
             }
         }
@@ -51,7 +51,7 @@ namespace MelveTec.RuleLib
         public void Remove(int index)
         {
             if (index < 0 || index >= Count)
-                throw new ArgumentOutOfRangeException("index", Resource.OutOfRange+"[0," + Count + "]");
+                throw new ArgumentOutOfRangeException("index", Resource.OutOfRange+"[0," + Count + ")");
             m_list.RemoveAt(index);
         }
         #endregion
