@@ -53,21 +53,21 @@ namespace MelveTec.RuleLib
              {
                 string assPath= System.IO.Path.Combine(AppDomain.CurrentDomain.BaseDirectory, AppDomain.CurrentDomain.RelativeSearchPath ?? "")+"\\";
                 char[] arrTrim = new char[3] { '\r', ' ', '\t' };
-                string sss = CSCode.Substring(12, CSCode.IndexOf('\n') - 12);
-                string[] sari = sss.Split(',');
-                for (int ii = 0; ii < sari.Length; ii++)
+                string importLine = CSCode.Substring(12, CSCode.IndexOf('\n') - 12);
+                string[] dllNames = importLine.Split(',');
+                for (int ii = 0; ii < dllNames.Length; ii++)
                 {
-                    string ssp = sari[ii];
-                    if (ssp.Length == 0)
+                    string dllName = dllNames[ii];
+                    if (dllName.Length == 0)
                     {
                         continue;
                     }
-                    string dll = ssp.Trim(arrTrim).ToUpper(System.Globalization.CultureInfo.CurrentCulture);
+                    string dll = dllName.Trim(arrTrim).ToUpper(System.Globalization.CultureInfo.CurrentCulture);
                     string aDir = assPath.ToUpper(System.Globalization.CultureInfo.CurrentCulture);
                     string apath = aDir + dll;
-                    string newP = System.IO.File.Exists(apath) ? apath : dll;
-                    if (ReferencedAssemblies.Contains(newP) == false)
-                        ReferencedAssemblies.Add(newP);
+                    string reference = System.IO.File.Exists(apath) ? apath : dll;
+                    if (ReferencedAssemblies.Contains(reference) == false)
+                        ReferencedAssemblies.Add(reference);
                 }
             }
             try
