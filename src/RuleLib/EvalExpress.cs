@@ -95,8 +95,7 @@ namespace MelveTec.RuleLib
                     {
                         using (DynamicCSharpRule dynaInvoker = new DynamicCSharpRule((byte[])oassembly))
                         {
-                            object obj = dynaInvoker.InvokeMain(paraNameValuelst);
-                            return obj;
+                            return dynaInvoker.InvokeMain(paraNameValuelst);
                         }
                     }
                 }
@@ -133,8 +132,6 @@ namespace MelveTec.RuleLib
         /// <returns></returns>
         public object Eval2(NameValuePair paraNameValuelst,string strExpress)
         {
-            string strRule=strExpress;
-            
             Hashtable ParamValueList=new Hashtable();
 
             foreach (string key in paraNameValuelst.NameValue.Keys)
@@ -144,10 +141,10 @@ namespace MelveTec.RuleLib
            
             DynamicExpress dynaExpress = new DynamicExpress(m_handler);
 
-            object result=dynaExpress.Evaluate(strRule, ParamValueList);
+            object result=dynaExpress.Evaluate(strExpress, ParamValueList);
             if (result != null)
             {
-                return result =DynamicExpress.EvaluateConstString(result.ToString());
+                return DynamicExpress.EvaluateConstString(result.ToString());
             }
             return null;
         }

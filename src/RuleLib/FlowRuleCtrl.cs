@@ -40,7 +40,7 @@ namespace MelveTec.RuleLib
             DAO4FLOWRULE dao=new DAO4FLOWRULE(values,m_handler);
             dao.Save();
 
-            return System.Convert.ToInt32(values.GuiZeID);
+            return values.GuiZeID;
         }
 
         /// <summary>
