@@ -605,8 +605,7 @@ namespace MelveTec.RuleLib{
 			#endregion
 			IDataParameter[] parameters = null;
 			if (Stru != null)  parameters =Stru.Parameters;
-			System.Collections.ArrayList al=FillArrayList(BaseDataHelper.ExecuteReaderOfOra(CommandType.Text,sql,null,Tra,parameters),DataServerType.ORACLE);
-			return al;
+			return FillArrayList(BaseDataHelper.ExecuteReaderOfOra(CommandType.Text,sql,null,Tra,parameters),DataServerType.ORACLE);
 	      }
 
 		/// <summary>

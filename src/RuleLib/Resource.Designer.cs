@@ -4,7 +4,6 @@ using System.Diagnostics;
 using System.Globalization;
 using System.Resources;
 using System.Runtime.CompilerServices;
-using SR = System.Resources;
 namespace MelveTec.RuleLib{
     [GeneratedCode("System.Resources.Tools.StronglyTypedResourceBuilder", "4.0.0.0"), DebuggerNonUserCode, CompilerGenerated]
     internal class Resource
@@ -24,8 +23,7 @@ namespace MelveTec.RuleLib{
             {
                 if (ReferenceEquals(resourceMan, null))
                 {
-                    ResourceManager manager1 = new ResourceManager("MelveTec.RuleLib.Resource", typeof(Resource).Assembly);
-                    resourceMan = manager1;
+                    resourceMan = new ResourceManager("MelveTec.RuleLib.Resource", typeof(Resource).Assembly);
                 }
                 return resourceMan;
             }
