@@ -206,15 +206,19 @@ namespace MelveTec.RuleLib
         }
 
         /// <summary>
-        /// 将SQL中的参数（连同两侧的单引号）替换为SQL参数，参数值不拼入SQL
+        /// 将SQL中的参数（连同两侧的单引号）替换为SQL参数，参数值不拼入SQL；
+        /// 位于较长字符串常量中的参数替换为具体值，值中的单引号加倍
         /// </summary>
         /// <param name="strSQL"></param>
         /// <returns></returns>
         ParameterizedSQL AdaptSQLParams(string strSQL)
         {
+            const string strVariable = @"\$(?:CaseNo|ID0|UserID)";
             ArrayList values = new ArrayList();
-            strSQL = Regex.Replace(strSQL, @"'(\$(?:CaseNo|ID0|UserID))'|\$(?:CaseNo|ID0|UserID)", match =>
+            strSQL = Regex.Replace(strSQL, "'(" + strVariable + ")'|'[^']*'|" + strVariable, match =>
             {
+                if (match.Value.StartsWith("'") && !match.Groups[1].Success)
+                    return Regex.Replace(match.Value, strVariable, m => m_ParamValueList.ContainsKey(m.Value) ? Convert.ToString(m_ParamValueList[m.Value]).Replace("'", "''") : m.Value);
                 string strName = match.Groups[1].Success ? match.Groups[1].Value : match.Value;
                 if (!m_ParamValueList.ContainsKey(strName))
                     return match.Value;

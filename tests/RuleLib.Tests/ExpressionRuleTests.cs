@@ -52,6 +52,8 @@ namespace MelveTec.RuleLib.Tests
         {
             int lookUp = AddRule("GetTblFloatValue(\"金额\",\"订单\",\"客户 = '$UserID'\") > 10", 2);
             int select = AddRule("select 编号 from 订单 where 客户 = '$UserID'", 2);
+            int likeLookUp = AddRule("GetTblFloatValue(\"金额\",\"订单\",\"客户 like '$UserID%'\") > 10", 2);
+            int likeSelect = AddRule("select 编号 from 订单 where 客户 like '$UserID%'", 2);
             EvalExpress eval = new EvalExpress(m_Handler);
 
             Assert.Equal(true, eval.Eval(Para("UserID", "李四"), lookUp));
@@ -59,6 +61,12 @@ namespace MelveTec.RuleLib.Tests
             // 含引号的参数值作为SQL参数传入，不改变SQL
             Assert.Equal(false, eval.Eval(Para("UserID", "O'Neil"), lookUp));
             Assert.Equal(false, eval.Eval(Para("UserID", "O'Neil"), select));
+            Assert.False(eval.HaveError);
+            // 较长字符串常量中的参数替换为值，值中的单引号加倍
+            Assert.Equal(true, eval.Eval(Para("UserID", "李"), likeLookUp));
+            Assert.Equal(true, eval.Eval(Para("UserID", "李"), likeSelect));
+            Assert.Equal(false, eval.Eval(Para("UserID", "李'"), likeLookUp));
+            Assert.Equal(false, eval.Eval(Para("UserID", "李'"), likeSelect));
             Assert.False(eval.HaveError);
         }
 
